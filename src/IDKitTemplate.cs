@@ -53,8 +53,6 @@ namespace IDKitFP
             idkit.MaxRotation                           = 45;
             idkit.IdentificationSpeed                   = 8;
             idkit.TemplateSize                          = 1600;
-            
-            string version                              = Innovatrics.IEngine.IDKit.Version.ToString();
 
             idkituser                                   = new Innovatrics.IEngine.User();
 

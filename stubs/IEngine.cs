@@ -10,7 +10,6 @@ namespace Innovatrics.IEngine
     public class IDKit
     {
         private static readonly IDKit instance = new IDKit();
-        public const string Version = "2.5";
         public int MaxRotation { get; set; }
         public int IdentificationSpeed { get; set; }
         public int TemplateSize { get; set; }
