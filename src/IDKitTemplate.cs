@@ -45,8 +45,6 @@ namespace IDKitFP
 
         private byte[] ProcessIDKit()
         {
-            Bitmap[] iDKitFPBitmap = _IDKitRawTemplate;
-
             // GetInstance returns a shared engine, so the settings below apply to it as a whole.
             idkit                                       = Innovatrics.IEngine.IDKit.GetInstance();
 
@@ -61,12 +59,10 @@ namespace IDKitFP
                 // Only the first three bitmaps are read, so the array must hold at least three;
                 // fewer throws IndexOutOfRangeException and extra ones are ignored. Each bitmap is
                 // copied before it is wrapped.
-                idkituser.Add(new Innovatrics.IEngine.Fingerprint(new Bitmap(iDKitFPBitmap[i])));
+                idkituser.Add(new Innovatrics.IEngine.Fingerprint(new Bitmap(_IDKitRawTemplate[i])));
             }
 
-            byte[] _IDKitFPTemplate = idkituser.ExportTemplate(Innovatrics.IEngine.TemplateFormat.IDKit25);
-
-            return _IDKitFPTemplate;
+            return idkituser.ExportTemplate(Innovatrics.IEngine.TemplateFormat.IDKit25);
         }
 
     }
